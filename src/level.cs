@@ -1,0 +1,160 @@
+using UnityEngine;
+
+/// <summary>
+/// Drop-point handler for the delivery levels. Each tag and level pair shows the delivered load at
+/// its point. It also removes that point's collider and sets lock1's TruckTrigger.check back to
+/// false. Levels 3, 7 and 8 finish after two drops and level 6 after two "Mission" entries.
+/// </summary>
+public class level : MonoBehaviour {
+    public Vector3 pos;
+    public Vector3 rot;
+    public bool check,check1;
+		public GameObject boxes,boxes1,boxes2,boxes3,boxes4,boxes5,boxes6;
+    public GameObject unloadingbox;
+    public GameObject sidew1,sidew2,sidew3,sidew4;
+    public GameObject slab1,slab2;
+    public GameObject arrow,arrow2,wallar,wallar2;
+    public GameObject arrow81,arrow82;
+		private int i;
+private int a=1;
+	// Use this for initialization
+	void Start () {
+        check1 = false;
+	}
+
+    public void OnTriggerEnter(Collider collision)
+    {
+        if (collision.tag == "1"&& GameManager.Instance.i_CurrentLevel == 3)
+        {
+            Debug.Log("1");
+           
+            // The carried load is the first child of "lock1". It is destroyed before the matching
+            // object at the drop point is shown, so the load never appears in both places.
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+            arrow.SetActive(false);
+                    boxes.SetActive(true);
+			i++;
+			Debug.Log (""+ i);
+                    Destroy(GameObject.Find("B_slab1Collider"));
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+        else if (collision.tag == "3" && GameManager.Instance.i_CurrentLevel == 3)
+        {
+            Debug.Log("3");
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+            arrow2.SetActive(false);
+            boxes2.SetActive(true);
+            i++;
+            Debug.Log("" + i);
+            Destroy(GameObject.Find("B_slab3Collider"));
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+		if (collision.tag == "1"&& GameManager.Instance.i_CurrentLevel == 7)
+        {
+            Debug.Log("1");
+           
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+            wallar.SetActive(false);
+                    sidew1.SetActive(true);
+					i++;
+			Debug.Log (""+ i);
+                    Destroy(GameObject.Find("sidewallcollider1"));
+
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+        if (collision.tag == "11" && GameManager.Instance.i_CurrentLevel == 8)
+        {
+            Debug.Log("1");
+
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+            arrow81.SetActive(false);
+                    slab1.SetActive(true);
+			i++;
+			Debug.Log (""+ i);
+                    Destroy(GameObject.Find("B_slab1Collider1"));
+
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+        if (collision.tag == "2" && GameManager.Instance.i_CurrentLevel == 8)
+        {
+            Debug.Log("2");
+
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+            arrow82.SetActive(false);
+                    slab2.SetActive(true);
+			i++;
+			Debug.Log (""+ i);
+                    Destroy(GameObject.Find("B_slab2Collider"));
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+        if (collision.tag == "3" && GameManager.Instance.i_CurrentLevel == 7)
+        {
+            Debug.Log("3");
+            Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+
+            sidew3.SetActive(true);
+            wallar2.SetActive(false);
+					i++;
+			Debug.Log (""+ i);
+            Destroy(GameObject.Find("sidewallcollider3"));
+            GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+        }
+		// i counts drops across all tags: 0, then 1, then 2. At 2 the dialog opens one second
+		// later. This check runs on every trigger entry, not only on drop entries.
+		if (i == 2 && GameManager.Instance .i_CurrentLevel==3)
+        {
+			Invoke ("wait",1f);
+		}if (i == 2 && GameManager.Instance .i_CurrentLevel==7)
+        {
+			Invoke ("wait",1f);
+		}	
+		if (i ==2 && GameManager.Instance .i_CurrentLevel==8)
+        {
+			Invoke ("wait",1f);
+		}
+
+        // Level 6 counts with a instead of i. The first entry shows boxes4, releases lock1 and
+        // sets a to 2. The next entry shows boxes5 and opens the dialog after 2 s.
+        if (collision.tag == "Mission") 
+        {
+            check1 = true;
+            if (check1 && GameManager.Instance.i_CurrentLevel == 6)
+            {
+                if (a == 1)
+                {
+                    unloadingbox.SetActive(false);
+                    Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+                    boxes4.SetActive(true);
+                    check1 = false;
+                    a = 2;
+                    GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
+                }
+                else
+                {
+                    unloadingbox.SetActive(false);
+                    Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
+                    boxes5.SetActive(true);
+                    Invoke("wait", 2f);
+                }
+            }
+        }
+        
+    }
+    // Update is called once per frame
+    void Update () {
+	
+	}
+
+    /// <summary>
+    /// This is the shared completion step for all delivery levels. On level 6 it also shows boxes6,
+    /// and the dialog call runs once more after that.
+    /// </summary>
+    void wait()
+    {
+        GameObject.Find("GamePlay").GetComponent<GameController>().ShowLevelCompleteDialog();
+		if (GameManager.Instance .i_CurrentLevel==6){
+			boxes6.SetActive(true);
+			GameObject.Find("GamePlay").GetComponent<GameController>().ShowLevelCompleteDialog();
+		}
+    }
+}
