@@ -108,7 +108,7 @@ public class DeliveryTests : SceneTest
         Engine.Touch(truck, point);
         Engine.Step(Frame);
         Assert.True(!drops.unloadingbox.activeSelf && drops.boxes4.activeSelf && !trigger.check);
-        Assert.Equal(0, mount.transform.childCount);
+        Assert.Null(GameObject.Find("load"));
         Engine.Part(truck, point);
         Load(mount);
         Engine.Touch(truck, point);

@@ -194,8 +194,6 @@ namespace UnityEngine
             set => localEulerAngles = parent == null ? value : value - parent.eulerAngles;
         }
 
-        public int childCount => children.Count;
-
         public Transform GetChild(int index)
         {
             return children[index];
