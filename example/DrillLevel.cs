@@ -84,11 +84,17 @@ public class DrillLevel
     /// <summary>Drives into stop n, lowers and runs the drill, and waits out the 15 s drill.</summary>
     public void PlayStop(int n)
     {
-        Engine.Touch(Truck, Stops[n]);
-        Engine.Step(Frame, 2);
+        RunDrill(Truck, Stops[n], 15, Frame);
+    }
+
+    /// <summary>The truck parks in the zone, "down" and "dri" are pressed, and the drill's seconds pass.</summary>
+    public static void RunDrill(GameObject truck, GameObject zone, float seconds, float frame)
+    {
+        Engine.Touch(truck, zone);
+        Engine.Step(frame, 2);
         Press("down");
-        Engine.Step(Frame);
+        Engine.Step(frame);
         Press("dri");
-        Engine.Step(Frame, 1 + (int)(15 / Frame));
+        Engine.Step(frame, 1 + (int)(seconds / frame));
     }
 }

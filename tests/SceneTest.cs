@@ -68,12 +68,7 @@ public abstract class SceneTest
     protected static GameObject Drill(GameObject truck, string tag)
     {
         GameObject zone = new GameObject(tag) { tag = tag };
-        Engine.Touch(truck, zone);
-        Engine.Step(Frame, 2);
-        DrillLevel.Press("down");
-        Engine.Step(Frame);
-        DrillLevel.Press("dri");
-        Engine.Step(Frame, 1 + (int)(5 / Frame));
+        DrillLevel.RunDrill(truck, zone, 5, Frame);
         return zone;
     }
 
