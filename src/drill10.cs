@@ -78,7 +78,7 @@ public class drill10 : MonoBehaviour
 
                     GameObject.Find("dri").GetComponent<MeshRenderer>().enabled = false;
                 }
-                else
+                else if (check3 == false)
                 {
 
 
@@ -133,6 +133,7 @@ public class drill10 : MonoBehaviour
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 
+                    check3 = true;
                     StartCoroutine(DialogTimer());
 
 

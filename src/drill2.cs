@@ -44,7 +44,7 @@ public class drill2 : MonoBehaviour {
             }
         if (GameManager.Instance.up) 
         {
-            if (check5 == false) {
+            if (check5 == false && check3 == false) {
                 GameObject.Find("arrowpoint11").GetComponent<MeshRenderer>().enabled = false;
                 GameObject.Find("down").GetComponent<tk2dButton>().enabled = false;
                 GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
@@ -75,6 +75,7 @@ public class drill2 : MonoBehaviour {
                     GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = false;
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
+                    check3 = true;
                     StartCoroutine(DialogTimer());
                 }
 
@@ -133,6 +134,6 @@ public class drill2 : MonoBehaviour {
 
     void wait2() {
         Debug.Log("3");
-        GameObject.Find("PauseBtn").GetComponent<MeshRenderer>().enabled = true;
+        GameObject.Find("PauseBtn").GetComponent<tk2dButton>().enabled = true;
     }
 }

@@ -47,7 +47,7 @@ public class drill3 : MonoBehaviour {
         
         if (GameManager.Instance.up) 
         {
-            if (!check5)
+            if (!check5 && !check3)
             {
                 GameObject.Find("arrowpoint11").GetComponent<MeshRenderer>().enabled = false;
                 GameObject.Find("down").GetComponent<tk2dButton>().enabled = false;
@@ -81,6 +81,7 @@ public class drill3 : MonoBehaviour {
                     GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = false;
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
+                    check3 = true;
                     StartCoroutine(DialogTimer());
                 }
 

@@ -43,7 +43,7 @@ public class drill4 : MonoBehaviour {
             }
         if (GameManager.Instance.up) 
         {
-            if (check2 == false) {
+            if (check2 == false && check == false) {
                     Debug.Log("11111");
                 GameObject.Find("arrowpoint11").GetComponent<MeshRenderer>().enabled = false;
                 GameObject.Find("down").GetComponent<tk2dButton>().enabled = false;
@@ -74,6 +74,7 @@ public class drill4 : MonoBehaviour {
                     GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = false;
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
+                    check = true;
                     StartCoroutine(DialogTimer());
                 }
 

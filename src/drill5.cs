@@ -47,7 +47,7 @@ public class drill5 : MonoBehaviour {
 
                 if (GameManager.Instance.up)
                 {
-                if (check5 == false) {
+                if (check5 == false && check3 == false) {
                     GameObject.Find("arrowpoint11").GetComponent<MeshRenderer>().enabled = false;
                     GameObject.Find("down").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
@@ -79,6 +79,7 @@ public class drill5 : MonoBehaviour {
                         GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = false;
                         GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                         GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
+                        check3 = true;
                         StartCoroutine(DialogTimer());
                     }
 

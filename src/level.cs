@@ -100,21 +100,25 @@ private int a=1;
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
         }
 		// i counts drops across all tags: 0, then 1, then 2. At 2 the dialog opens one second
-		// later. This check runs on every trigger entry, not only on drop entries.
+		// later, and i moves on to 3 so that later trigger entries do not open it again.
 		if (i == 2 && GameManager.Instance .i_CurrentLevel==3)
         {
 			Invoke ("wait",1f);
+			i++;
 		}if (i == 2 && GameManager.Instance .i_CurrentLevel==7)
         {
 			Invoke ("wait",1f);
+			i++;
 		}	
 		if (i ==2 && GameManager.Instance .i_CurrentLevel==8)
         {
 			Invoke ("wait",1f);
+			i++;
 		}
 
         // Level 6 counts with a instead of i. The first entry shows boxes4, releases lock1 and
-        // sets a to 2. The next entry shows boxes5 and opens the dialog after 2 s.
+        // sets a to 2. The next entry shows boxes5, sets a to 3 and opens the dialog after 2 s;
+        // later entries do nothing.
         if (collision.tag == "Mission") 
         {
             check1 = true;
@@ -129,11 +133,12 @@ private int a=1;
                     a = 2;
                     GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
                 }
-                else
+                else if (a == 2)
                 {
                     unloadingbox.SetActive(false);
                     Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
                     boxes5.SetActive(true);
+                    a = 3;
                     Invoke("wait", 2f);
                 }
             }

@@ -31,20 +31,23 @@ public class truckdown : MonoBehaviour
 
 
             }
-            // While dum stays true, this repeats on every stay step, scheduling wait again each
-            // time.
+            // Runs once: check9 then shuts this body off, although dum stays true.
             if (GameManager.Instance.dum)
             {
                 Debug.Log("1111");
                 GameObject.Find("arrowpoint11").GetComponent<MeshRenderer>().enabled = false;
                 GameObject.Find("rock99").AddComponent<Rigidbody>();
                 Invoke("wait", 1f);
+                check9 = true;
             }
         }
-        // Runs on every stay step for any collider, whatever check9 or the tag.
-        GameManager.Instance.go_Level11.SetActive(true);
-        GameManager.Instance.go_Level1.SetActive(false);
-        check3 = true;
+        // Once the load is tipped, the next stay of any collider switches the level objects.
+        else
+        {
+            GameManager.Instance.go_Level11.SetActive(true);
+            GameManager.Instance.go_Level1.SetActive(false);
+            check3 = true;
+        }
     }
     void Update()
     {

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -87,6 +90,7 @@ public class DrillTests : SceneTest
         Assert.True(GameManager.Instance.go_Level12.activeSelf && second.enabled && !bl_HudManager.instance.Huds[2].Hide);
         Engine.Step(Frame, (int)(3 / Frame));
         Assert.Null(truck.GetComponent<drill2>());
+        Assert.True(Button("PauseBtn").enabled);
         Engine.Part(truck, zone);
         Drill(truck, "Mission2");
         Assert.True(GameManager.Instance.go_Level11.activeSelf && !GameManager.Instance.go_Level1.activeSelf);
@@ -103,7 +107,19 @@ public class DrillTests : SceneTest
         site.camer1 = Hidden("camera");
         site.rocked = new GameObject("rocked");
         site.rocks = Hidden("rocks");
-        Drill(site.gameObject, "Mission42");
+        // The drill's timer starts once, though the truck stays in the zone for all its 5 s.
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            Drill(site.gameObject, "Mission42");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Single(log.ToString().Split(Environment.NewLine).Where(line => line == "true"));
         Assert.True(!site.rocked.activeSelf && site.rocks.activeSelf);
         Assert.True(GameManager.Instance.go_Level11.activeSelf && !GameManager.Instance.go_Level1.activeSelf);
         Engine.Step(Frame);
@@ -157,11 +173,14 @@ public class DrillTests : SceneTest
         Engine.Step(Frame, 2);
         Assert.True(suv.GetComponent<Rigidbody>().isKinematic && Shown("dumb").enabled && Button("dumb").enabled);
         Assert.True(bl_HudManager.instance.Huds[11].Hide);
+        Assert.True(GameManager.Instance.go_Level1.activeSelf && !GameManager.Instance.go_Level11.activeSelf);
         DrillLevel.Press("dumb");
         Engine.Step(Frame);
         Assert.NotNull(rock.GetComponent<Rigidbody>());
         Assert.True(tech.enabled);
         Engine.Step(Frame, (int)(1 / Frame));
         Assert.True(!tech.enabled && dialog.activeSelf);
+        Assert.Single(rock.GetComponents<Rigidbody>());
+        Assert.True(GameManager.Instance.go_Level11.activeSelf && !GameManager.Instance.go_Level1.activeSelf);
     }
 }
