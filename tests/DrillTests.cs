@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -119,7 +118,7 @@ public class DrillTests : SceneTest
         {
             Console.SetOut(console);
         }
-        Assert.Single(log.ToString().Split(Environment.NewLine).Where(line => line == "true"));
+        Assert.Single(log.ToString().Split(Environment.NewLine), line => line == "true");
         Assert.True(!site.rocked.activeSelf && site.rocks.activeSelf);
         Assert.True(GameManager.Instance.go_Level11.activeSelf && !GameManager.Instance.go_Level1.activeSelf);
         Engine.Step(Frame);
