@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 8, 9, 11 and 12: loading, deliveries, knocked boxes and the sliding pieces.</summary>
+/// <summary>Loading, deliveries, knocked boxes and the sliding pieces.</summary>
 public class DeliveryTests : SceneTest
 {
     static GameObject Load(GameObject mount)

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4, 15 and 17: the drill sites, the stop zone and the dump.</summary>
+/// <summary>The drill sites, the stop zone and the dump.</summary>
 public class DrillTests : SceneTest
 {
     static MeshRenderer Shown(string name) => GameObject.Find(name).GetComponent<MeshRenderer>();

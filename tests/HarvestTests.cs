@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: the harvester's zones and its drill.</summary>
+/// <summary>The harvester's zones and its drill.</summary>
 public class HarvestTests : SceneTest
 {
     [Theory]

@@ -9,7 +9,7 @@ using Xunit;
 
 /// <summary>
 /// Clears the scene, time and the scripts' statics before each test, and builds the parts of a
-/// scene that many jobs look up.
+/// scene that many tests look up.
 /// </summary>
 public abstract class SceneTest
 {

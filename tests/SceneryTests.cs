@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10, 13, 14 and 16: the mixer, the arrow, the ground and the level tags.</summary>
+/// <summary>The mixer, the arrow, the ground and the level tags.</summary>
 public class SceneryTests : SceneTest
 {
     [Fact]
