@@ -55,7 +55,7 @@ public class DrillLevel
     }
 
     /// <summary>The finished drills, as drill counts them.</summary>
-    public int Finished => (int)typeof(drill).GetField("i", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Drill);
+    public int Finished => (int)typeof(drill).GetField("finishedDrills", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Drill);
 
     static GameObject Part(string name, GameObject parent, bool active)
     {

@@ -7,7 +7,7 @@ using tk2dUI;
 using DG.Tweening;
 
 /// <summary>
-/// Drives a four-stop drilling run. i counts finished drills from 0 to 4. The arrows and boxes are
+/// Drives a four-stop drilling run. finishedDrills goes from 0 to 4. The arrows and boxes are
 /// switched as each stop completes, and the fourth finish opens the level-complete dialog.
 /// </summary>
 public class drill : MonoBehaviour
@@ -25,7 +25,7 @@ public class drill : MonoBehaviour
     public bool check3;
     public bool chek4;
     public bool check5;
-    int i;
+    int finishedDrills;
     float speed1;
 
     /// <summary>
@@ -449,24 +449,24 @@ public class drill : MonoBehaviour
     }
     /// <summary>
     /// Everything before the yield runs at once when the coroutine starts, and the rest runs 15 s
-    /// later. The collider destroyed depends on i at the start: 0 gives point1colider, 1
-    /// point3colider, 2 point4colider, 3 point2colider.
+    /// later. The collider destroyed depends on finishedDrills at the start: 0 gives point1colider,
+    /// 1 point3colider, 2 point4colider, 3 point2colider.
     /// </summary>
     public IEnumerator DialogTimer()
     {
-        if (i == 1)
+        if (finishedDrills == 1)
         {
             Destroy(GameObject.Find("point3colider"));
             GameManager.Instance.up = false;
             GameController.drilldown = false;
         }
-        else if (i == 2)
+        else if (finishedDrills == 2)
         {
             Destroy(GameObject.Find("point4colider"));
             GameManager.Instance.up = false;
             GameController.drilldown = false;
         }
-        else if (i == 3)
+        else if (finishedDrills == 3)
         {
             Destroy(GameObject.Find("point2colider"));
             GameManager.Instance.up = false;
@@ -490,17 +490,17 @@ public class drill : MonoBehaviour
 
         camer.SetActive(false);
 
-        // check is set and then tested at once, so this block always runs. Each branch for i from
-        // 1 to 4 clears check and chek1 again to re-arm the next stop. Past 4, no branch matches
-        // and check stays true.
+        // check is set and then tested at once, so this block always runs. Each branch for
+        // finishedDrills from 1 to 4 clears check and chek1 again to re-arm the next stop. Past 4,
+        // no branch matches and check stays true.
         check = true;
         if (check)
         {
-            // After this, i is the number of completed drills: 1 after the first run, 4 after the
-            // last.
-            i++;
-            Debug.Log(i);
-            if (i == 1)
+            // After this, finishedDrills is the number of completed drills: 1 after the first run,
+            // 4 after the last.
+            finishedDrills++;
+            Debug.Log(finishedDrills);
+            if (finishedDrills == 1)
             {
                 box.SetActive(true);
                 arrow.SetActive(false);
@@ -509,7 +509,7 @@ public class drill : MonoBehaviour
                 chek1 = false;
 
             }
-            else if (i == 2)
+            else if (finishedDrills == 2)
             {
                 arrow1.SetActive(false);
                 arrow2.SetActive(true);
@@ -518,7 +518,7 @@ public class drill : MonoBehaviour
 
 
             }
-            else if (i == 3)
+            else if (finishedDrills == 3)
             {
                 box2.SetActive(true);
                 arrow2.SetActive(false);
@@ -530,7 +530,7 @@ public class drill : MonoBehaviour
 
 
             }
-            else if (i == 4)
+            else if (finishedDrills == 4)
             {
 
                 arrow3.SetActive(false);
@@ -555,13 +555,13 @@ public class drill : MonoBehaviour
 
             // After drills 2 and 3 the machine tilt uses time 0, because the truck is placed
             // directly on the next spot in the same step. After drills 1 and 4 it tilts over 2 s.
-            if (i == 2)
+            if (finishedDrills == 2)
             {
                 iTween.RotateTo(GameObject.Find("machine"), iTween.Hash("x", -10f, "easeType", iTween.EaseType.linear, "time", 0f, "isLocal", true));
 
             }
 
-            else if (i == 3)
+            else if (finishedDrills == 3)
             {
                 iTween.RotateTo(GameObject.Find("machine"), iTween.Hash("x", -10f, "easeType", iTween.EaseType.linear, "time", 0f, "isLocal", true));
 
@@ -571,7 +571,7 @@ public class drill : MonoBehaviour
                 iTween.RotateTo(GameObject.Find("machine"), iTween.Hash("x", -10f, "easeType", iTween.EaseType.linear, "time", 2f, "isLocal", true));
             }
 
-            if (i == 1)
+            if (finishedDrills == 1)
             {
                 // The ground textures, stopped on arrival, scroll again at 0.3 while the truck
                 // drives to x 669.19 over 4 s.
@@ -584,7 +584,7 @@ public class drill : MonoBehaviour
 
 
 
-            else if (i == 2)
+            else if (finishedDrills == 2)
             {
                 Invoke("wait", 3f);
 
@@ -596,7 +596,7 @@ public class drill : MonoBehaviour
             }
 
 
-            else if (i == 3)
+            else if (finishedDrills == 3)
             {
                 // This is the same pose stop "4" pins the truck to.
                 GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = new Vector3(676, 195.2f, -125.8f);
