@@ -12,7 +12,7 @@ public class gameoverTrigger : MonoBehaviour {
 	/// Per instance: the first level 5 entry moves DrawCall11, and every later one moves
 	/// DrawCall_4.
 	/// </summary>
-	private int i=1;	
+	private int level5Entry=1;	
 	private void OnTriggerEnter(Collider col){
 
 		if (col.gameObject.tag.Equals("belnetia")) {
@@ -33,10 +33,10 @@ public class gameoverTrigger : MonoBehaviour {
 			{
 			Debug.Log ("belnetia");
 
-				if(i==1)
+				if(level5Entry==1)
 				{	
 			iTween.MoveTo(GameObject.Find("DrawCall11"), iTween.Hash("x",-19f, "easeType", iTween.EaseType.easeOutQuad, "time", 3f, "isLocal", true));
-					i=2;
+					level5Entry=2;
 				}
 				else
 				{

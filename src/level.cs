@@ -15,8 +15,8 @@ public class level : MonoBehaviour {
     public GameObject slab1,slab2;
     public GameObject arrow,arrow2,wallar,wallar2;
     public GameObject arrow81,arrow82;
-		private int i;
-private int a=1;
+		private int drops;
+private int level6Drop=1;
 	// Use this for initialization
 	void Start () {
         check1 = false;
@@ -33,8 +33,8 @@ private int a=1;
             Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
             arrow.SetActive(false);
                     boxes.SetActive(true);
-			i++;
-			Debug.Log (""+ i);
+			drops++;
+			Debug.Log (""+ drops);
                     Destroy(GameObject.Find("B_slab1Collider"));
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
         }
@@ -44,8 +44,8 @@ private int a=1;
             Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
             arrow2.SetActive(false);
             boxes2.SetActive(true);
-            i++;
-            Debug.Log("" + i);
+            drops++;
+            Debug.Log("" + drops);
             Destroy(GameObject.Find("B_slab3Collider"));
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
         }
@@ -56,8 +56,8 @@ private int a=1;
             Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
             wallar.SetActive(false);
                     sidew1.SetActive(true);
-					i++;
-			Debug.Log (""+ i);
+					drops++;
+			Debug.Log (""+ drops);
                     Destroy(GameObject.Find("sidewallcollider1"));
 
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
@@ -69,8 +69,8 @@ private int a=1;
             Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
             arrow81.SetActive(false);
                     slab1.SetActive(true);
-			i++;
-			Debug.Log (""+ i);
+			drops++;
+			Debug.Log (""+ drops);
                     Destroy(GameObject.Find("B_slab1Collider1"));
 
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
@@ -82,8 +82,8 @@ private int a=1;
             Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
             arrow82.SetActive(false);
                     slab2.SetActive(true);
-			i++;
-			Debug.Log (""+ i);
+			drops++;
+			Debug.Log (""+ drops);
                     Destroy(GameObject.Find("B_slab2Collider"));
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
         }
@@ -94,51 +94,51 @@ private int a=1;
 
             sidew3.SetActive(true);
             wallar2.SetActive(false);
-					i++;
-			Debug.Log (""+ i);
+					drops++;
+			Debug.Log (""+ drops);
             Destroy(GameObject.Find("sidewallcollider3"));
             GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
         }
-		// i counts drops across all tags: 0, then 1, then 2. At 2 the dialog opens one second
-		// later, and i moves on to 3 so that later trigger entries do not open it again.
-		if (i == 2 && GameManager.Instance .i_CurrentLevel==3)
+		// drops counts the drops across all tags: 0, then 1, then 2. At 2 the dialog opens one second
+		// later, and drops moves on to 3 so that later trigger entries do not open it again.
+		if (drops == 2 && GameManager.Instance .i_CurrentLevel==3)
         {
 			Invoke ("wait",1f);
-			i++;
-		}if (i == 2 && GameManager.Instance .i_CurrentLevel==7)
+			drops++;
+		}if (drops == 2 && GameManager.Instance .i_CurrentLevel==7)
         {
 			Invoke ("wait",1f);
-			i++;
+			drops++;
 		}	
-		if (i ==2 && GameManager.Instance .i_CurrentLevel==8)
+		if (drops ==2 && GameManager.Instance .i_CurrentLevel==8)
         {
 			Invoke ("wait",1f);
-			i++;
+			drops++;
 		}
 
-        // Level 6 counts with a instead of i. The first entry shows boxes4, releases lock1 and
-        // sets a to 2. The next entry shows boxes5, sets a to 3 and opens the dialog after 2 s;
-        // later entries do nothing.
+        // Level 6 counts with level6Drop instead of drops. The first entry shows boxes4, releases
+        // lock1 and sets level6Drop to 2. The next entry shows boxes5, sets level6Drop to 3 and
+        // opens the dialog after 2 s; later entries do nothing.
         if (collision.tag == "Mission") 
         {
             check1 = true;
             if (check1 && GameManager.Instance.i_CurrentLevel == 6)
             {
-                if (a == 1)
+                if (level6Drop == 1)
                 {
                     unloadingbox.SetActive(false);
                     Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
                     boxes4.SetActive(true);
                     check1 = false;
-                    a = 2;
+                    level6Drop = 2;
                     GameObject.Find("lock1").GetComponent<TruckTrigger>().check = false;
                 }
-                else if (a == 2)
+                else if (level6Drop == 2)
                 {
                     unloadingbox.SetActive(false);
                     Destroy((GameObject.Find("lock1").transform.GetChild(0)).gameObject);
                     boxes5.SetActive(true);
-                    a = 3;
+                    level6Drop = 3;
                     Invoke("wait", 2f);
                 }
             }

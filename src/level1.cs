@@ -6,7 +6,7 @@ public class level1 : MonoBehaviour
     public GameObject boxes1;
     public GameObject boxes2;
     public GameObject boxes3;
-    int i;
+    int hits;
     void Start()
     {
     }
@@ -22,29 +22,29 @@ public class level1 : MonoBehaviour
             Debug.Log("1");
             boxes.SetActive(false);
             // This counts every matching hit, so a repeated hit with the same tag counts again.
-            i = i + 1;
-            Debug.Log("" + i);
+            hits = hits + 1;
+            Debug.Log("" + hits);
         
         }
         else if (coll.gameObject.tag == "2" && GameManager.Instance.i_CurrentLevel == 4)
         {
             Debug.Log("2");
             boxes1.SetActive(false);
-            i = i + 1;
-            Debug.Log("" + i); 
+            hits = hits + 1;
+            Debug.Log("" + hits); 
         }
         else if (coll.gameObject.tag == "3" && GameManager.Instance.i_CurrentLevel == 4)
         {
             Debug.Log("3");
             boxes2.SetActive(false);
-            i = i + 1;
-            Debug.Log("" + i); }
+            hits = hits + 1;
+            Debug.Log("" + hits); }
         else if (coll.gameObject.tag == "4" && GameManager.Instance.i_CurrentLevel == 4)
         {
             Debug.Log("4");
             boxes3.SetActive(false);
-            i = i + 1;
-            Debug.Log("" + i);
+            hits = hits + 1;
+            Debug.Log("" + hits);
         }
 
     }
