@@ -65,7 +65,7 @@ public class iTween : MonoBehaviour
         // of summed frame times.
         float run = elapsed - delay;
         bool loops = args["looptype"] is LoopType.pingPong;
-        float progress = loops ? 1 - Math.Abs(run / time % 2 - 1) : run >= time - 1e-4f ? 1 : run / time;
+        float progress = loops ? 1 - Math.Abs(run / time % 2 - 1) : run >= time - Engine.Slack ? 1 : run / time;
         float eased = Ease(args["easetype"] is EaseType ease ? ease : EaseType.linear, progress);
         Vector3 value = new Vector3();
         for (int axis = 0; axis < 3; axis++)

@@ -15,7 +15,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Contact> contacts = new List<Contact>();
         // Leaves room for the rounding of summed frame times when a wait comes due.
-        const double Slack = 1e-4;
+        public const double Slack = 1e-4;
 
         internal class Call
         {
